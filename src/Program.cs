@@ -57,6 +57,75 @@ namespace Sys
         /// </summary>
         public static USB3121.USB3121_AO_PARAM AOParam;
         public static USB3121.USB3121_AO_STATUS AOStatus = new USB3121.USB3121_AO_STATUS();
+
+        /// <summary>
+        /// Prints which driver call failed when bResult is false, so that Main can end there.
+        /// </summary>
+        static bool Failed(bool bResult, string strCall)
+        {
+            if (!bResult)
+            {
+                Console.WriteLine(strCall + " failed");
+            }
+            return !bResult;
+        }
+
+        static void Main(string[] args)
+        {
+            IntPtr hDevice = USB3121.USB3121_DEV_Create(0, false);
+            if (hDevice == (IntPtr)(-1))
+            {
+                Console.WriteLine("USB3121_DEV_Create failed: no module could be opened");
+                return;
+            }
+
+            AOParam.CHParam0.bChannelEn = 1;
+            AOParam.CHParam0.nSampleRange = USB3121.USB3121_AO_SAMPRANGE_N10_P10V;
+            AOParam.CHParam1.bChannelEn = 1;
+            AOParam.CHParam1.nSampleRange = USB3121.USB3121_AO_SAMPRANGE_N10_P10V;
+            AOParam.CHParam2.bChannelEn = 1;
+            AOParam.CHParam2.nSampleRange = USB3121.USB3121_AO_SAMPRANGE_N10_P10V;
+            AOParam.CHParam3.bChannelEn = 1;
+            AOParam.CHParam3.nSampleRange = USB3121.USB3121_AO_SAMPRANGE_N10_P10V;
+            AOParam.nSampleMode = USB3121.USB3121_AO_SAMPMODE_CONTINUOUS;
+            AOParam.nSampsPerChan = 1024;
+            AOParam.fSampleRate = 10000.0;
+            AOParam.nClockSource = USB3121.USB3121_AO_CLKSRC_LOCAL;
+            // The written buffer repeats, so one write of 1024 samples per channel plays on.
+            AOParam.bRegenModeEn = 1;
+            AOParam.bDTriggerEn = 0;
+            if (Failed(USB3121.USB3121_AO_InitTask(hDevice, ref AOParam, IntPtr.Zero), "USB3121_AO_InitTask"))
+                return;
+
+            double[] nAnlgArray = new double[AOParam.nSampsPerChan * USB3121.USB3121_AO_MAX_CHANNELS];
+            AO_CreateWave(nAnlgArray, AOParam);
+            uint nSampsPerChanWritten = 0;
+            uint nAvailSampsPerChan = 0;
+            double fTimeout = 10.0;
+            if (Failed(USB3121.USB3121_AO_WriteAnalog(hDevice, nAnlgArray, AOParam.nSampsPerChan, ref nSampsPerChanWritten, ref nAvailSampsPerChan, fTimeout), "USB3121_AO_WriteAnalog"))
+                return;
+            if (Failed(USB3121.USB3121_AO_StartTask(hDevice), "USB3121_AO_StartTask"))
+                return;
+            if (Failed(USB3121.USB3121_AO_SendSoftTrig(hDevice), "USB3121_AO_SendSoftTrig"))
+                return;
+
+            Console.WriteLine("Output started; press any key to stop.");
+            while (_kbhit() == 0)
+            {
+                if (Failed(USB3121.USB3121_AO_GetStatus(hDevice, ref AOStatus), "USB3121_AO_GetStatus"))
+                    return;
+                Console.WriteLine("bTriggered={0} nSampsPerChanAcquired={1} nAvailSampsPerChan={2} nHardUnderflowCnt={3} nSoftUnderflowCnt={4}",
+                    AOStatus.bTriggered, AOStatus.nSampsPerChanAcquired, AOStatus.nAvailSampsPerChan, AOStatus.nHardUnderflowCnt, AOStatus.nSoftUnderflowCnt);
+                System.Threading.Thread.Sleep(300);
+            }
+            _getch();
+
+            if (Failed(USB3121.USB3121_AO_StopTask(hDevice), "USB3121_AO_StopTask"))
+                return;
+            if (Failed(USB3121.USB3121_AO_ReleaseTask(hDevice), "USB3121_AO_ReleaseTask"))
+                return;
+            Failed(USB3121.USB3121_DEV_Release(hDevice), "USB3121_DEV_Release");
+        }
     }
 
 }
