@@ -152,14 +152,7 @@ int USB3121_AO_GetStatus(void *hDevice, USB3121_AO_STATUS *pAOStatus)
     if (pStatus->bTriggered)
     {
         double fEnd = pDev->fStopTime ? pDev->fStopTime : Now();
-        unsigned int nOut = (unsigned int)((fEnd - pDev->fTrigTime) * pDev->AOParam.fSampleRate);
-        /* Without regeneration the output runs out of samples after the written ones. */
-        if (!pDev->AOParam.bRegenModeEn && nOut > pStatus->nBufSampsPerChan)
-        {
-            pStatus->nSoftUnderflowCnt = nOut - pStatus->nBufSampsPerChan;
-            nOut = pStatus->nBufSampsPerChan;
-        }
-        pStatus->nSampsPerChanAcquired = nOut;
+        pStatus->nSampsPerChanAcquired = (unsigned int)((fEnd - pDev->fTrigTime) * pDev->AOParam.fSampleRate);
     }
     *pAOStatus = *pStatus;
     return 1;
