@@ -52,7 +52,7 @@ namespace Sys
         public static extern bool USB3121_DEV_Find(
             [MarshalAs(UnmanagedType.LPArray)] bool[] bLgcIdxList,  // 逻辑索引号查找位置标记列表
             [MarshalAs(UnmanagedType.LPArray)] bool[] bPhysIdxList, // 物理索引号查找位置标记列表
-            [MarshalAs(UnmanagedType.LPArray)] bool[] bUsedList,    // 设备打开状态返回列表（返回 TRUE 表示设备已被本进程首次打开）
+            [In, Out, MarshalAs(UnmanagedType.LPArray)] bool[] bUsedList, // 设备打开状态返回列表（返回 TRUE 表示设备已被本进程首次打开）
             uint nDemandCnt,                                        // 查找数量需求（1 表示只需一个）
             ref uint pFoundCnt                                      // 实际找到数量返回
             );
@@ -141,7 +141,7 @@ namespace Sys
         /// keeps it alive for the call and frees it afterwards.
         /// </summary>
         [DllImport("USB3121.DLL")]
-        public static extern bool USB3121_FILE_Create(
+        public static extern IntPtr USB3121_FILE_Create(
             IntPtr strFileName, // 文件名
             uint nOptMode       // 文件操作方式
             );
