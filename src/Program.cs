@@ -10,12 +10,12 @@ namespace Sys
         public static extern int _kbhit();
         public const double PI2 = 6.28318531;
         /// <summary>
-        /// Fills nAnlgArray with samples interleaved by channel: for each sample index, one value
+        /// Fills fAnlgArray with samples interleaved by channel: for each sample index, one value
         /// per enabled channel in the order 0, 1, 2, 3. The array must hold at least nSampsPerChan
         /// times the number of enabled channels. Returns the total count written; for example, 1024
         /// samples per channel with two channels enabled gives 2048.
         /// </summary>
-        static uint AO_CreateWave(double[] nAnlgArray, USB3121.USB3121_AO_PARAM AOParam)
+        static uint AO_CreateWave(double[] fAnlgArray, USB3121.USB3121_AO_PARAM AOParam)
         {
 
             // A period of 512 samples is used for channels 0 and 2, and 256 samples for channels 1
@@ -29,22 +29,22 @@ namespace Sys
                 {
                     // Peak amplitudes are 10, 5, 2 and 1 volts for channels 0 to 3. All of them
                     // stay inside the only AO range, -10 to +10 V.
-                    nAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH0) / nFreqCH0) * 10;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH0) / nFreqCH0) * 10;
                     AnlgArrayCnt++;
                 }
                 if(AOParam.CHParam1.bChannelEn==1)
                 {
-                    nAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH1) / nFreqCH1) * 5;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH1) / nFreqCH1) * 5;
                     AnlgArrayCnt++;
                 }
                 if(AOParam.CHParam2.bChannelEn==1)
                 {
-                    nAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH0) / nFreqCH0) * 2;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH0) / nFreqCH0) * 2;
                     AnlgArrayCnt++;
                 }
                 if(AOParam.CHParam3.bChannelEn==1)
                 {
-                    nAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH1) / nFreqCH1) * 1;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH1) / nFreqCH1) * 1;
                     AnlgArrayCnt++;
                 }
             }
@@ -97,12 +97,12 @@ namespace Sys
             if (Failed(USB3121.USB3121_AO_InitTask(hDevice, ref AOParam, IntPtr.Zero), "USB3121_AO_InitTask"))
                 return;
 
-            double[] nAnlgArray = new double[AOParam.nSampsPerChan * USB3121.USB3121_AO_MAX_CHANNELS];
-            AO_CreateWave(nAnlgArray, AOParam);
+            double[] fAnlgArray = new double[AOParam.nSampsPerChan * USB3121.USB3121_AO_MAX_CHANNELS];
+            AO_CreateWave(fAnlgArray, AOParam);
             uint nSampsPerChanWritten = 0;
             uint nAvailSampsPerChan = 0;
             double fTimeout = 10.0;
-            if (Failed(USB3121.USB3121_AO_WriteAnalog(hDevice, nAnlgArray, AOParam.nSampsPerChan, ref nSampsPerChanWritten, ref nAvailSampsPerChan, fTimeout), "USB3121_AO_WriteAnalog"))
+            if (Failed(USB3121.USB3121_AO_WriteAnalog(hDevice, fAnlgArray, AOParam.nSampsPerChan, ref nSampsPerChanWritten, ref nAvailSampsPerChan, fTimeout), "USB3121_AO_WriteAnalog"))
                 return;
             if (Failed(USB3121.USB3121_AO_StartTask(hDevice), "USB3121_AO_StartTask"))
                 return;

@@ -106,19 +106,19 @@ namespace AOWave.Tests
             AOParam.CHParam1.bChannelEn = 1;
             AOParam.CHParam3.bChannelEn = 1;
             AOParam.nSampsPerChan = 1024;
-            double[] nAnlgArray = new double[1024 * 4];
+            double[] fAnlgArray = new double[1024 * 4];
             MethodInfo CreateWave = typeof(Sys.Program).GetMethod("AO_CreateWave", BindingFlags.NonPublic | BindingFlags.Static);
 
-            uint nCount = (uint)CreateWave.Invoke(null, new object[] { nAnlgArray, AOParam });
+            uint nCount = (uint)CreateWave.Invoke(null, new object[] { fAnlgArray, AOParam });
 
             Assert.Equal(2048u, nCount);
             // Sample 64 is a quarter period of channels 1 and 3: their peaks of 5 and 1 V.
-            Assert.Equal(5.0, nAnlgArray[2 * 64], 4);
-            Assert.Equal(1.0, nAnlgArray[2 * 64 + 1], 4);
+            Assert.Equal(5.0, fAnlgArray[2 * 64], 4);
+            Assert.Equal(1.0, fAnlgArray[2 * 64 + 1], 4);
             // Sample 192 is three quarters: the negative peaks.
-            Assert.Equal(-5.0, nAnlgArray[2 * 192], 4);
-            Assert.Equal(-1.0, nAnlgArray[2 * 192 + 1], 4);
-            Assert.All(nAnlgArray.Skip(2048), f => Assert.Equal(0.0, f));
+            Assert.Equal(-5.0, fAnlgArray[2 * 192], 4);
+            Assert.Equal(-1.0, fAnlgArray[2 * 192 + 1], 4);
+            Assert.All(fAnlgArray.Skip(2048), f => Assert.Equal(0.0, f));
         }
     }
 }
