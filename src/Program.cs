@@ -20,8 +20,8 @@ namespace Sys
 
             // A period of 512 samples is used for channels 0 and 2, and 256 samples for channels 1
             // and 3. Reducing i modulo the period keeps the sine argument within one cycle.
-            uint nFreqCH0 = 512;
-            uint nFreqCH1 = 256;
+            uint nPeriodCH0 = 512;
+            uint nPeriodCH1 = 256;
             uint AnlgArrayCnt = 0;
             for (uint i=0;i<AOParam.nSampsPerChan;i++)
             {
@@ -29,22 +29,22 @@ namespace Sys
                 {
                     // Peak amplitudes are 10, 5, 2 and 1 volts for channels 0 to 3. All of them
                     // stay inside the only AO range, -10 to +10 V.
-                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH0) / nFreqCH0) * 10;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nPeriodCH0) / nPeriodCH0) * 10;
                     AnlgArrayCnt++;
                 }
                 if(AOParam.CHParam1.bChannelEn==1)
                 {
-                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH1) / nFreqCH1) * 5;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nPeriodCH1) / nPeriodCH1) * 5;
                     AnlgArrayCnt++;
                 }
                 if(AOParam.CHParam2.bChannelEn==1)
                 {
-                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH0) / nFreqCH0) * 2;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nPeriodCH0) / nPeriodCH0) * 2;
                     AnlgArrayCnt++;
                 }
                 if(AOParam.CHParam3.bChannelEn==1)
                 {
-                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nFreqCH1) / nFreqCH1) * 1;
+                    fAnlgArray[AnlgArrayCnt] = Math.Sin(PI2 * (i % nPeriodCH1) / nPeriodCH1) * 1;
                     AnlgArrayCnt++;
                 }
             }
