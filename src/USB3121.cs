@@ -848,7 +848,7 @@ namespace Sys
 
         /*! \brief  Wait until aquiring all Ai samples */
         [DllImport("USB3121.DLL")]
-        public static extern bool USB3121_AI_WaitUntilTaskDone(IntPtr hDevice, double fIimeout);
+        public static extern bool USB3121_AI_WaitUntilTaskDone(IntPtr hDevice, double fTimeout);
 
         /*! \brief  Read n AD samples from specified AI subsystem*/
         [DllImport("USB3121.DLL")]
@@ -1039,7 +1039,7 @@ namespace Sys
 
         /*! \brief  Write data to specified DIO port*/
         [DllImport("USB3121.DLL")]
-        public static extern bool USB3121_DIO_WritePort(IntPtr hDevice, uint nPort, uint pPortData);
+        public static extern bool USB3121_DIO_WritePort(IntPtr hDevice, uint nPort, uint nPortData);
 
         /*! \brief  Read current status of specified DIO port  of lines */
         [DllImport("USB3121.DLL")]
