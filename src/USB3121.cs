@@ -249,7 +249,7 @@ namespace Sys
             public uint nSampChanCount;
 
             /*! Parameter setting for A/D channel (channels more than nSampChanCount will be ignored) */
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = USB3121_AI_MAX_CHANNELS)]
             public USB3121_AI_CH_PARAM[] CHParam;
 
             /*! Signal type that is connected with channel which is selected by nCalCH member. */
